@@ -1,0 +1,30 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace valratia.plugin.net.bridge.UI
+{
+    public class WPFMenuItem
+    {
+        protected V8 m_v8;
+
+        public static V8ObjectImp Create(V8 v8)
+        {
+            MenuItem m = new MenuItem();
+            V8ObjectImp mnu = new V8ObjectImp(v8, m);
+
+            new WPFFrameworkElement<MenuItem>(mnu, m, v8);
+            new WPFControl<MenuItem>(mnu, m, v8);
+            new WPFItemsControl<MenuItem>(mnu, m, v8);
+
+            // Every click is forwarded to the script as a call to the object's "clicked" method
+            // with a null argument.
+            m.Click += 
+                (object sender, System.Windows.RoutedEventArgs e) =>
+                {
+                    mnu.CallMethod("clicked", null);
+                };
+
+            return mnu;
+        }
+    }
+}

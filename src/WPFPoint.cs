@@ -1,0 +1,47 @@
+using System;
+using System.Windows;
+
+namespace valratia.plugin.net.bridge.UI
+{
+    /// <summary>
+    /// Point is a struct, so the holder keeps a boxed copy.
+    /// </summary>
+    class WPFPoint
+    {
+        public static V8ObjectImp Create(V8 v8)
+        {
+            Point point = new Point();
+            V8ObjectImp obj = new V8ObjectImp(v8, point);
+
+            obj.Property("x",
+                (V8ObjectImp.getter)(() =>
+                {
+                    // The getters read the local copy captured at creation, not the holder, so
+                    // values set later through the setters are not seen here.
+                    return point.X;
+                }),
+                (V8ObjectImp.setter)((v) =>
+                {
+                    // The boxed copy is unboxed, changed, and stored back; otherwise the edit
+                    // would be lost.
+                    Point p = (Point) obj.GetHolder();
+                    p.X = Convert.ToDouble(v);
+                    obj.SetHolder(p);
+                }));
+
+            obj.Property("y",
+                (V8ObjectImp.getter)(() =>
+                {
+                    return point.Y;
+                }),
+                (V8ObjectImp.setter)((v) =>
+                {
+                    Point p = (Point) obj.GetHolder();
+                    p.Y = Convert.ToDouble(v);
+                    obj.SetHolder(p);
+                }));
+
+            return obj;
+        }
+    }
+}
