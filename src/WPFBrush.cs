@@ -86,9 +86,6 @@ namespace valratia.plugin.net.bridge.UI
                 if (c != null)
                 {
                     br.ImageSource = c.Source;
-                    // When an image is given, a fresh wrapper is returned instead of o, so the
-                    // result carries none of the opacity, image or uri members.
-                    return new V8ObjectImp(v8, br);
                 }
             }
 

@@ -15,13 +15,7 @@ public class WPFButtonBase<T> where T: ButtonBase {
 			"command",
 			() => {
 				if (e.Command != null) {
-					// When a command is set, the getter looks up the wrapper attached to the
-					// button's Content and builds one around Content if none exists.
-					V8ObjectImp o = V8ObjectAttached.Get ((DependencyObject)e.Content);
-					if (o == null) {
-						o = new V8ObjectImp(v8, e.Content);
-					}
-					return o;
+					return new V8ObjectImp(v8, e.Command);
 				}
 				return null;
 			},

@@ -203,23 +203,21 @@ namespace valratia.plugin.net.bridge.UI
             o.Property("automationId",
                 () =>
                 {
-                    // automationId and autoId both read and write the automation Name property,
-                    // not AutomationId.
-                    return e.GetValue(AutomationProperties.NameProperty).ToString();
+                    return e.GetValue(AutomationProperties.AutomationIdProperty).ToString();
                 },
                 (a) =>
                 {
-                    e.SetValue(AutomationProperties.NameProperty, a.ToString());
+                    e.SetValue(AutomationProperties.AutomationIdProperty, a.ToString());
                 });
 
             o.Property("autoId",
                 () =>
                 {
-                    return e.GetValue(AutomationProperties.NameProperty).ToString();
+                    return e.GetValue(AutomationProperties.AutomationIdProperty).ToString();
                 },
                 (a) =>
                 {
-                    e.SetValue(AutomationProperties.NameProperty, a.ToString());
+                    e.SetValue(AutomationProperties.AutomationIdProperty, a.ToString());
                 });
 
 

@@ -16,9 +16,7 @@ namespace valratia.plugin.net.bridge.UI
             obj.Property("x",
                 (V8ObjectImp.getter)(() =>
                 {
-                    // The getters read the local copy captured at creation, not the holder, so
-                    // values set later through the setters are not seen here.
-                    return point.X;
+                    return ((Point) obj.GetHolder()).X;
                 }),
                 (V8ObjectImp.setter)((v) =>
                 {
@@ -32,7 +30,7 @@ namespace valratia.plugin.net.bridge.UI
             obj.Property("y",
                 (V8ObjectImp.getter)(() =>
                 {
-                    return point.Y;
+                    return ((Point) obj.GetHolder()).Y;
                 }),
                 (V8ObjectImp.setter)((v) =>
                 {

@@ -47,8 +47,7 @@ namespace valratia.plugin.net.bridge.UI
             valratia.plugin.net.bridge.UI.Property.PenLineCap.Attach(o, new Property.Accessor<PenLineCap>(e, "StrokeStartLineCap"), "strokeStartLineCap", v8);
             valratia.plugin.net.bridge.UI.Property.PenLineJoin.Attach(o, new Property.Accessor<PenLineJoin>(e, "StrokeLineJoin"), "strokeLineJoin", v8);
 
-            // Scripts must use this exact spelling to reach StrokeDashOffset.
-            o.Property("dtrokeDashOffset", () => { return e.StrokeDashOffset; },
+            o.Property("strokeDashOffset", () => { return e.StrokeDashOffset; },
                         of => { e.StrokeDashOffset = System.Convert.ToDouble(of); });
 
             o.Property("strokeThickness", () => { return e.StrokeThickness; },
