@@ -74,7 +74,7 @@ namespace valratia.plugin.net.bridge.UI
 
         private InitUI(V8 v8)
         {
-            V8ObjectImp o = v8.CreateObject();
+            V8Object o = v8.CreateObject();
             WPF wpf = new WPF(v8);
 
             m_v8 = v8;

@@ -165,7 +165,7 @@ namespace valratia.plugin.net.bridge.UI {
 		/// Used to call script-defined members such as "clicked", "tick" or "changed"; parms may be
 		/// null for no arguments.
 		/// </summary>
-		public object CallMethod(string name, Array parms) {
+		public object CallMethod(string name, params object[] parms) {
 			if (m_base == null) {
 				return null;
 			}

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -5,12 +6,26 @@ using System.Windows.Controls.Primitives;
 namespace valratia.plugin.net.bridge.UI
 {
     /// <summary>
-    /// Holds no bindings; the selection handler has an empty body.
+    /// Adds "selectedIndex" to a selector's wrapper and calls the script's "selected" method with
+    /// the new index whenever the selection changes.
     /// </summary>
     public class WPFSelector<T>
         where T : Selector
     {
+        public WPFSelector(V8ObjectImp o, T e, V8 v8)
+        {
+            o.Property("selectedIndex", () => { return e.SelectedIndex; }, (i) => { e.SelectedIndex = Convert.ToInt32(i); });
+
+            e.SelectionChanged += selectionChanged;
+        }
+
         private static void selectionChanged(object sender, SelectionChangedEventArgs ev)
-        {}
+        {
+            Selector s = (Selector)sender;
+            V8ObjectImp o = V8ObjectAttached.Get(s);
+
+            if (o != null)
+                o.CallMethod("selected", s.SelectedIndex);
+        }
     }
 }

@@ -707,4 +707,407 @@ namespace valratia.plugin.net.bridge.UI.Property
             });
         }
     }
+
+    /// <summary>
+    /// Lowercase names for TextAlignment; an unrecognised string is ignored on write.
+    /// </summary>
+    class TextAlignment
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.TextAlignment> ac, string name, V8 v8)
+        {
+            o.Property(name, delegate()
+            {
+                switch (ac.Get())
+                {
+                    case (System.Windows.TextAlignment.Left):
+                        return "left";
+                    case (System.Windows.TextAlignment.Right):
+                        return "right";
+                    case (System.Windows.TextAlignment.Center):
+                        return "center";
+                    case (System.Windows.TextAlignment.Justify):
+                        return "justify";
+                }
+
+                return "unknown";
+            },
+            delegate(object v)
+            {
+                switch (v.ToString())
+                {
+                    case ("left"):
+                        ac.Set(System.Windows.TextAlignment.Left);
+                        break;
+                    case ("right"):
+                        ac.Set(System.Windows.TextAlignment.Right);
+                        break;
+                    case ("center"):
+                        ac.Set(System.Windows.TextAlignment.Center);
+                        break;
+                    case ("justify"):
+                        ac.Set(System.Windows.TextAlignment.Justify);
+                        break;
+                }
+            });
+        }
+    }
+
+    /// <summary>
+    /// The same names as the "stretch" of WPFViewbox; an unrecognised string is ignored on write.
+    /// </summary>
+    class Stretch
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.Stretch> ac, string name, V8 v8)
+        {
+            o.Property(name, delegate()
+            {
+                switch (ac.Get())
+                {
+                    case (System.Windows.Media.Stretch.None):
+                        return "none";
+                    case (System.Windows.Media.Stretch.Fill):
+                        return "fill";
+                    case (System.Windows.Media.Stretch.Uniform):
+                        return "uniform";
+                    case (System.Windows.Media.Stretch.UniformToFill):
+                        return "uniformToFill";
+                }
+
+                return "unknown";
+            },
+            delegate(object v)
+            {
+                switch (v.ToString())
+                {
+                    case ("none"):
+                        ac.Set(System.Windows.Media.Stretch.None);
+                        break;
+                    case ("fill"):
+                        ac.Set(System.Windows.Media.Stretch.Fill);
+                        break;
+                    case ("uniform"):
+                        ac.Set(System.Windows.Media.Stretch.Uniform);
+                        break;
+                    case ("uniformToFill"):
+                        ac.Set(System.Windows.Media.Stretch.UniformToFill);
+                        break;
+                }
+            });
+        }
+    }
+
+    /// <summary>
+    /// Only "evenOdd" and "nonzero" are accepted; anything else is ignored.
+    /// </summary>
+    class FillRule
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.FillRule> ac, string name)
+        {
+            o.Property(name, delegate()
+            {
+                switch (ac.Get())
+                {
+                    case (System.Windows.Media.FillRule.EvenOdd):
+                        return "evenOdd";
+                    case (System.Windows.Media.FillRule.Nonzero):
+                        return "nonzero";
+                }
+
+                return "unknown";
+            },
+            delegate(object v)
+            {
+                switch (v.ToString())
+                {
+                    case ("evenOdd"):
+                        ac.Set(System.Windows.Media.FillRule.EvenOdd);
+                        break;
+                    case ("nonzero"):
+                        ac.Set(System.Windows.Media.FillRule.Nonzero);
+                        break;
+                }
+            });
+        }
+    }
+
+    /// <summary>
+    /// Lowercase names for the cap drawn at a line or dash end; an unrecognised string is ignored.
+    /// </summary>
+    class PenLineCap
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.PenLineCap> ac, string name, V8 v8)
+        {
+            o.Property(name, delegate()
+            {
+                switch (ac.Get())
+                {
+                    case (System.Windows.Media.PenLineCap.Flat):
+                        return "flat";
+                    case (System.Windows.Media.PenLineCap.Square):
+                        return "square";
+                    case (System.Windows.Media.PenLineCap.Round):
+                        return "round";
+                    case (System.Windows.Media.PenLineCap.Triangle):
+                        return "triangle";
+                }
+
+                return "unknown";
+            },
+            delegate(object v)
+            {
+                switch (v.ToString())
+                {
+                    case ("flat"):
+                        ac.Set(System.Windows.Media.PenLineCap.Flat);
+                        break;
+                    case ("square"):
+                        ac.Set(System.Windows.Media.PenLineCap.Square);
+                        break;
+                    case ("round"):
+                        ac.Set(System.Windows.Media.PenLineCap.Round);
+                        break;
+                    case ("triangle"):
+                        ac.Set(System.Windows.Media.PenLineCap.Triangle);
+                        break;
+                }
+            });
+        }
+    }
+
+    /// <summary>
+    /// Lowercase names for the joint between line segments; an unrecognised string is ignored.
+    /// </summary>
+    class PenLineJoin
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.Media.PenLineJoin> ac, string name, V8 v8)
+        {
+            o.Property(name, delegate()
+            {
+                switch (ac.Get())
+                {
+                    case (System.Windows.Media.PenLineJoin.Miter):
+                        return "miter";
+                    case (System.Windows.Media.PenLineJoin.Bevel):
+                        return "bevel";
+                    case (System.Windows.Media.PenLineJoin.Round):
+                        return "round";
+                }
+
+                return "unknown";
+            },
+            delegate(object v)
+            {
+                switch (v.ToString())
+                {
+                    case ("miter"):
+                        ac.Set(System.Windows.Media.PenLineJoin.Miter);
+                        break;
+                    case ("bevel"):
+                        ac.Set(System.Windows.Media.PenLineJoin.Bevel);
+                        break;
+                    case ("round"):
+                        ac.Set(System.Windows.Media.PenLineJoin.Round);
+                        break;
+                }
+            });
+        }
+    }
+
+    /// <summary>
+    /// FontStretch is a struct, not an enum, so it goes through WPF's own converter: reading gives
+    /// its text, such as "Condensed", and writing takes any text the converter parses.
+    /// </summary>
+    class FontStretch
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.FontStretch> ac, string name, V8 v8)
+        {
+            FontStretchConverter conv = new FontStretchConverter();
+
+            o.Property(name, delegate()
+            {
+                return conv.ConvertToString(ac.Get());
+            },
+            delegate(object v)
+            {
+                ac.Set((System.Windows.FontStretch)conv.ConvertFromString(v.ToString()));
+            });
+        }
+    }
+
+    /// <summary>
+    /// Same converter pattern as FontStretch; "italic" and "Italic" both parse.
+    /// </summary>
+    class FontStyle
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.FontStyle> ac, string name, V8 v8)
+        {
+            FontStyleConverter conv = new FontStyleConverter();
+
+            o.Property(name, delegate()
+            {
+                return conv.ConvertToString(ac.Get());
+            },
+            delegate(object v)
+            {
+                ac.Set((System.Windows.FontStyle)conv.ConvertFromString(v.ToString()));
+            });
+        }
+    }
+
+    /// <summary>
+    /// Same converter pattern as FontStretch; reading gives names such as "Bold".
+    /// </summary>
+    class FontWeight
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.FontWeight> ac, string name, V8 v8)
+        {
+            FontWeightConverter conv = new FontWeightConverter();
+
+            o.Property(name, delegate()
+            {
+                return conv.ConvertToString(ac.Get());
+            },
+            delegate(object v)
+            {
+                ac.Set((System.Windows.FontWeight)conv.ConvertFromString(v.ToString()));
+            });
+        }
+    }
+
+    /// <summary>
+    /// Read-only; returns the wrapper already attached to the parent, else a new one, and null
+    /// when there is no parent.
+    /// </summary>
+    class Parent
+    {
+        public static void Attach(V8ObjectImp o, Accessor<DependencyObject> ac, string name, V8 v8)
+        {
+            o.Property(name, delegate()
+            {
+                DependencyObject p = ac.Get();
+
+                if (p == null)
+                    return null;
+
+                V8ObjectImp w = V8ObjectAttached.Get(p);
+
+                if (w == null)
+                    w = new V8ObjectImp(v8, p);
+
+                return w;
+            }, null);
+        }
+    }
+
+    /// <summary>
+    /// Adds a sub-object with "x" and "y"; Point is a struct, so each write reads a copy, changes
+    /// it and writes it back whole, as Thickness does.
+    /// </summary>
+    class GradientPoint
+    {
+        public static void Attach(V8ObjectImp o, Accessor<System.Windows.Point> ac, string name, V8 v8)
+        {
+            V8ObjectImp j = new V8ObjectImp(v8);
+
+            j.Property("x", delegate()
+            {
+                return ac.Get().X;
+            },
+            delegate(object v)
+            {
+                System.Windows.Point p = ac.Get();
+                p.X = Convert.ToDouble(v);
+                ac.Set(p);
+            });
+
+            j.Property("y", delegate()
+            {
+                return ac.Get().Y;
+            },
+            delegate(object v)
+            {
+                System.Windows.Point p = ac.Get();
+                p.Y = Convert.ToDouble(v);
+                ac.Set(p);
+            });
+
+            o.Attach(name, j);
+        }
+    }
+
+    /// <summary>
+    /// Adds a sub-object over the window's taskbar button, giving the window one when it has none.
+    /// </summary>
+    class TaskbarItemInfo
+    {
+        public static void Attach(V8ObjectImp o, System.Windows.Window win, string name, V8 v8)
+        {
+            if (win.TaskbarItemInfo == null)
+                win.TaskbarItemInfo = new System.Windows.Shell.TaskbarItemInfo();
+
+            System.Windows.Shell.TaskbarItemInfo info = win.TaskbarItemInfo;
+            V8ObjectImp j = new V8ObjectImp(v8);
+
+            j.Property("description", delegate()
+            {
+                return info.Description;
+            },
+            delegate(object d)
+            {
+                info.Description = d.ToString();
+            });
+
+            j.Property("progressState", delegate()
+            {
+                switch (info.ProgressState)
+                {
+                    case (System.Windows.Shell.TaskbarItemProgressState.None):
+                        return "none";
+                    case (System.Windows.Shell.TaskbarItemProgressState.Indeterminate):
+                        return "indeterminate";
+                    case (System.Windows.Shell.TaskbarItemProgressState.Normal):
+                        return "normal";
+                    case (System.Windows.Shell.TaskbarItemProgressState.Error):
+                        return "error";
+                    case (System.Windows.Shell.TaskbarItemProgressState.Paused):
+                        return "paused";
+                }
+
+                return "unknown";
+            },
+            delegate(object s)
+            {
+                switch (s.ToString())
+                {
+                    case ("none"):
+                        info.ProgressState = System.Windows.Shell.TaskbarItemProgressState.None;
+                        break;
+                    case ("indeterminate"):
+                        info.ProgressState = System.Windows.Shell.TaskbarItemProgressState.Indeterminate;
+                        break;
+                    case ("normal"):
+                        info.ProgressState = System.Windows.Shell.TaskbarItemProgressState.Normal;
+                        break;
+                    case ("error"):
+                        info.ProgressState = System.Windows.Shell.TaskbarItemProgressState.Error;
+                        break;
+                    case ("paused"):
+                        info.ProgressState = System.Windows.Shell.TaskbarItemProgressState.Paused;
+                        break;
+                }
+            });
+
+            // A number from 0 to 1; WPF clamps values outside that range.
+            j.Property("progressValue", delegate()
+            {
+                return info.ProgressValue;
+            },
+            delegate(object v)
+            {
+                info.ProgressValue = Convert.ToDouble(v);
+            });
+
+            o.Attach(name, j);
+        }
+    }
 }
