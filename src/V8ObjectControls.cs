@@ -114,6 +114,7 @@ namespace valratia.plugin.net.bridge.UI
 				if(total==-2) // completed
 					m_bar.Dispatcher.BeginInvoke((Action)delegate() {
 						m_state=state_t.completed;
+						m_bar.IsIndeterminate=false;
 						// Completion forces a 0..100 scale and fills it, regardless of the last
 						// maximum reported.
 						m_bar.Maximum=Convert.ToDouble(100);

@@ -15,6 +15,7 @@ namespace valratia.plugin.net.bridge.UI
             new WPFFrameworkElement<MenuItem>(mnu, m, v8);
             new WPFControl<MenuItem>(mnu, m, v8);
             new WPFItemsControl<MenuItem>(mnu, m, v8);
+            new WPFHeaderedItemsControl<MenuItem>(mnu, m, v8);
 
             // Every click is forwarded to the script as a call to the object's "clicked" method
             // with a null argument.

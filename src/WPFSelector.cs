@@ -24,7 +24,7 @@ namespace valratia.plugin.net.bridge.UI
             Selector s = (Selector)sender;
             V8ObjectImp o = V8ObjectAttached.Get(s);
 
-            if (o != null)
+            if (o != null && ev.OriginalSource == sender)
                 o.CallMethod("selected", s.SelectedIndex);
         }
     }
