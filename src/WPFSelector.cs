@@ -7,7 +7,7 @@ namespace valratia.plugin.net.bridge.UI
 {
     /// <summary>
     /// Adds "selectedIndex" to a selector's wrapper and calls the script's "selected" method with
-    /// the new index whenever the selection changes.
+    /// the new index whenever its own selection changes.
     /// </summary>
     public class WPFSelector<T>
         where T : Selector

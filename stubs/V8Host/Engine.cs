@@ -59,7 +59,7 @@ namespace V8Host
         }
 
         /// <summary>
-        /// Reports a total, a position or a message of the progress source to every binding that
+        /// Reports a total or a position of the progress source to every binding that
         /// is connected to it.
         /// </summary>
         public void Total(string source, long total)
@@ -72,12 +72,6 @@ namespace V8Host
         {
             foreach (Progress p in Connected(source))
                 p.Callbacks.Position(value);
-        }
-
-        public void Message(string source, string message)
-        {
-            foreach (Progress p in Connected(source))
-                p.Callbacks.Message(message);
         }
 
         private List<Progress> Connected(string source)
