@@ -172,16 +172,16 @@ namespace valratia.plugin.net.bridge.UI {
 			return m_base.CallMethod (name, parms);
 		}
 		/// <summary>
-		/// Acts only when a holder is set; it removes the holder's link and drops the engine
-		/// object, holder and callback references.
+		/// Removes the holder's link, when a holder is set, and drops the engine object, holder and
+		/// callback references.
 		/// </summary>
 		protected void OnDetach() {
 			if (m_holder != null) {
 				V8ObjectAttached.Clear (m_holder);
-				m_base = null;
 				m_holder = null;
-				m_callback = null;
 			}
+			m_base = null;
+			m_callback = null;
 		}
 	}
 }

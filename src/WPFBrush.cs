@@ -89,8 +89,8 @@ namespace valratia.plugin.net.bridge.UI
                 }
             }
 
-            // The getter throws if no image source has been set yet.
-            o.Property("image", () => { return br.ImageSource.ToString(); }, (i) =>
+            // Both getters give null while no image source has been set.
+            o.Property("image", () => { return br.ImageSource?.ToString(); }, (i) =>
             {
                 V8ObjectImp iobj1 = (V8ObjectImp)i;
                 if (iobj1 != null)
@@ -103,7 +103,7 @@ namespace valratia.plugin.net.bridge.UI
                 }
             });
 
-            o.Property("uri", () => { return br.ImageSource.ToString(); }, (u) =>
+            o.Property("uri", () => { return br.ImageSource?.ToString(); }, (u) =>
                 {
                     // The text must be an absolute URI; a relative one makes the Uri constructor
                     // throw.

@@ -24,9 +24,7 @@ namespace valratia.plugin.net.bridge.UI
 			if (o!=null) {
 				UIElement	e=(UIElement)o.GetHolder();
 				if (e!=null) {
-					// Goes through Convert.ToInt32, so fractional offsets are rounded to whole
-					// units.
-					Canvas.SetTop(e, System.Convert.ToInt32(n));
+					Canvas.SetTop(e, System.Convert.ToDouble(n));
 				}
 			}
 			return null;
@@ -38,7 +36,7 @@ namespace valratia.plugin.net.bridge.UI
 			if (o!=null) {
 				UIElement	e=(UIElement)o.GetHolder();
 				if (e!=null) {
-					Canvas.SetBottom(e, System.Convert.ToInt32(n));
+					Canvas.SetBottom(e, System.Convert.ToDouble(n));
 				}
 			}
 			return null;
@@ -50,7 +48,7 @@ namespace valratia.plugin.net.bridge.UI
 			if (o!=null) {
 				UIElement	e=(UIElement)o.GetHolder();
 				if (e!=null) {
-					Canvas.SetLeft(e, System.Convert.ToInt32(n));
+					Canvas.SetLeft(e, System.Convert.ToDouble(n));
 				}
 			}
 			return null;
@@ -62,7 +60,7 @@ namespace valratia.plugin.net.bridge.UI
 			if (o!=null) {
 				UIElement	e=(UIElement)o.GetHolder();
 				if (e!=null) {
-					Canvas.SetRight(e, System.Convert.ToInt32(n));
+					Canvas.SetRight(e, System.Convert.ToDouble(n));
 				}
 			}
 			return null;

@@ -19,8 +19,12 @@ namespace valratia.plugin.net.bridge.UI
                 {
                     if (e.Content != null)
                     {
-                        // Content that is not a DependencyObject, such as a string, makes this
-                        // cast throw when the property is read.
+                        // Content that is not a DependencyObject, such as a string, is returned
+                        // as is.
+                        if (!(e.Content is DependencyObject))
+                        {
+                            return e.Content;
+                        }
                         V8ObjectImp o = V8ObjectAttached.Get((DependencyObject)e.Content);
                         if (o == null)
                         {

@@ -14,8 +14,9 @@ namespace valratia.plugin.net.bridge.UI
         {
             o.Property("tooltip", () =>
             {
-                // Only a tooltip that is a DependencyObject can be read; a plain string tooltip
-                // makes this cast throw.
+                // A tooltip that is not a DependencyObject, such as plain text, is returned as is.
+                if (e.ToolTip != null && !(e.ToolTip is DependencyObject))
+                    return e.ToolTip;
                 DependencyObject el = (DependencyObject)e.ToolTip;
                 V8ObjectImp vo = V8ObjectAttached.Get(el);
                 if (vo == null)

@@ -5,8 +5,8 @@ using System.Windows.Controls;
 namespace valratia.plugin.net.bridge.UI
 {
 	/// <summary>
-	/// Adds a header property to a script wrapper; the getter reuses any wrapper already attached
-	/// to the header before making a new one.
+	/// Adds a header property to a script wrapper; the getter returns a plain header, such as text,
+	/// as it is, and reuses any wrapper already attached to the header before making a new one.
 	/// </summary>
 	public class WPFHeaderedContentControl<T> where T : HeaderedContentControl
 	{
@@ -16,7 +16,7 @@ namespace valratia.plugin.net.bridge.UI
 			// the raw value, such as a plain string.
 			o.Property (
 				"header",
-				() => { DependencyObject ob = (DependencyObject)e.Header; V8ObjectImp imp = V8ObjectAttached.Get (ob); if (imp == null) imp = new V8ObjectImp (v8, ob); return imp; },
+				() => { if (e.Header != null && !(e.Header is DependencyObject)) return e.Header; DependencyObject ob = (DependencyObject)e.Header; V8ObjectImp imp = V8ObjectAttached.Get (ob); if (imp == null) imp = new V8ObjectImp (v8, ob); return imp; },
 				(t) => { try { V8ObjectImp ob = (V8ObjectImp)t; if (ob != null) e.Header = ob.GetHolder(); } catch (Exception) { e.Header = t; } }
 			);
 		}

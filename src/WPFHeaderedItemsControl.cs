@@ -1,7 +1,7 @@
 /*
  * Adds a "header" property to headered item controls. On read it returns the wrapper attached to
- * the header element, or a new one. On write it accepts a wrapper, whose holder becomes the
- * header, or any plain value, such as text.
+ * the header element, or a new one, and a plain header, such as text, as it is. On write it
+ * accepts a wrapper, whose holder becomes the header, or any plain value, such as text.
  */
 using System;
 using System.Windows;
@@ -14,6 +14,9 @@ public class WPFHeaderedItemsControl<T> where T: HeaderedItemsControl {
 		o.Property (
 			"header",
 			() => {
+				if (e.Header != null && !(e.Header is DependencyObject)) {
+					return e.Header;
+				}
 				DependencyObject v = (DependencyObject)(e.Header);
 				V8ObjectImp ret = V8ObjectAttached.Get (v);
 				if (ret == null) {

@@ -17,12 +17,13 @@ namespace valratia.plugin.net.bridge.UI
             new WPFItemsControl<MenuItem>(mnu, m, v8);
             new WPFHeaderedItemsControl<MenuItem>(mnu, m, v8);
 
-            // Every click is forwarded to the script as a call to the object's "clicked" method
-            // with a null argument.
+            // A click on this item, and not one that bubbles up from a sub item, is forwarded to
+            // the script as a call to the object's "clicked" method with a null argument.
             m.Click += 
                 (object sender, System.Windows.RoutedEventArgs e) =>
                 {
-                    mnu.CallMethod("clicked", null);
+                    if (e.OriginalSource == sender)
+                        mnu.CallMethod("clicked", null);
                 };
 
             return mnu;

@@ -26,22 +26,26 @@ namespace valratia.plugin.net.bridge.UI
 
             obj.Property("selected", () => { return item.IsSelected; }, e => { item.IsSelected = System.Convert.ToBoolean(e); });
 
-            // Selected is a routed event, so a child item's selection can also reach this handler
-            // and call onSelected.
+            // Selected is a routed event, so a child item's selection also reaches this handler;
+            // only the item's own selection calls onSelected.
             item.Selected += delegate (object sender, RoutedEventArgs e)
             {
-                obj.CallMethod("onSelected", null);
+                if (e.OriginalSource == sender)
+                    obj.CallMethod("onSelected", null);
             };
 
-            // Expanded and Collapsed are routed too, so nested items can raise them here.
+            // Expanded and Collapsed are routed too, so nested items raise them here as well; only
+            // the item's own change calls the script.
             item.Expanded += delegate (object sender, RoutedEventArgs ev)
             {
-                obj.CallMethod("onExpanded", null);
+                if (ev.OriginalSource == sender)
+                    obj.CallMethod("onExpanded", null);
             };
 
             item.Collapsed += delegate (object sender, RoutedEventArgs ev)
             {
-                obj.CallMethod("onCollapsed", null);
+                if (ev.OriginalSource == sender)
+                    obj.CallMethod("onCollapsed", null);
             };
 
             return obj;

@@ -489,26 +489,22 @@ namespace valratia.plugin.net.bridge.UI.Property
             {
                 if (e.Count > 0)
                 {
-                    // A negative index passes the bound check, and e[i] then throws before any
-                    // removal.
                     int i = Convert.ToInt32(index);
 
-                    if (i < e.Count)
+                    if (i >= 0 && i < e.Count)
                     {
                         object removed = e[i];
 
-                        // A failed RemoveAt is swallowed, and the item is still returned to script
-                        // as if it had been removed.
+                        // A failed RemoveAt is swallowed, and null is returned as for a bad index.
                         try
                         {
                             e.RemoveAt(i);
                 
+                            return new V8ObjectImp(v8, removed);
                         }
                         catch (Exception)
                         {
                         }
-
-                        return new V8ObjectImp(v8, removed);
                     }
                 }
 
@@ -531,11 +527,10 @@ namespace valratia.plugin.net.bridge.UI.Property
             {
                 if (e.Count > 0)
                 {
-                    // The same bound rule as RemoveAt applies, and a negative index throws from
-                    // e[i].
+                    // The same bound rule as RemoveAt applies.
                     int i = Convert.ToInt32(item);
 
-                    if (i < e.Count)
+                    if (i >= 0 && i < e.Count)
                     {
                         try
                         {
