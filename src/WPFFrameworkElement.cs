@@ -109,7 +109,9 @@ namespace valratia.plugin.net.bridge.UI
                 () =>
                 {
                     if (e.ToolTip != null && !(e.ToolTip is DependencyObject))
+                    {
                         return e.ToolTip;
+                    }
                     DependencyObject m = (DependencyObject)e.ToolTip;
                     V8ObjectImp r = V8ObjectAttached.Get(m);
                     if (r == null)
