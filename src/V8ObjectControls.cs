@@ -117,7 +117,7 @@ namespace valratia.plugin.net.bridge.UI
 						m_bar.IsIndeterminate=false;
 						// Completion forces a 0..100 scale and fills it, regardless of the last
 						// maximum reported.
-						m_bar.Maximum=Convert.ToDouble(100);
+						m_bar.Maximum=100;
 						m_bar.Value=100;
 					});
 				else if(total==-1) // waiting

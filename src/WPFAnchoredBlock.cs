@@ -11,7 +11,7 @@ namespace valratia.plugin.net.bridge.UI
     {
         public WPFAnchoredBlock(V8ObjectImp o, T e, V8 v8)
         {
-            o.Property("lineHeight", () => { return (object)e.LineHeight; }, (h) =>
+            o.Property("lineHeight", () => { return e.LineHeight; }, (h) =>
             {
                 e.LineHeight = Convert.ToDouble(h);
             });

@@ -12,7 +12,7 @@ namespace valratia.plugin.net.bridge.UI
     {
         public WPFBlock(V8ObjectImp o, T e, V8 v8)
         {
-            o.Property("lineHeight", () => { return (object)e.LineHeight; }, (h) =>
+            o.Property("lineHeight", () => { return e.LineHeight; }, (h) =>
             {
                 e.LineHeight = Convert.ToDouble(h);
             });
@@ -25,12 +25,12 @@ namespace valratia.plugin.net.bridge.UI
             });
 
             // "hypher" and "hyphenation" are two names for the same flag.
-            o.Property("hypher", () => { return (object)e.IsHyphenationEnabled; }, (h) =>
+            o.Property("hypher", () => { return e.IsHyphenationEnabled; }, (h) =>
             {
                 e.IsHyphenationEnabled = Convert.ToBoolean(h);
             });
 
-            o.Property("hyphenation", () => { return (object)e.IsHyphenationEnabled; }, (h) =>
+            o.Property("hyphenation", () => { return e.IsHyphenationEnabled; }, (h) =>
             {
                 e.IsHyphenationEnabled = Convert.ToBoolean(h);
             });

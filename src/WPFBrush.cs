@@ -12,7 +12,7 @@ namespace valratia.plugin.net.bridge.UI
     {
         public WPFBrush(V8ObjectImp o, Brush e, V8 v8)
         {
-            o.Property("opacity", () => { return (object)e.Opacity; }, (op) =>
+            o.Property("opacity", () => { return e.Opacity; }, (op) =>
             {
                 e.Opacity = Convert.ToDouble(op);
             });

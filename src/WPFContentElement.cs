@@ -11,8 +11,8 @@ namespace valratia.plugin.net.bridge.UI
     {
         public WPFContentElement(V8ObjectImp o, T e, V8 v8)
         {
-            o.Property("enabled", () => { return (object)e.IsEnabled; }, (el) => { e.IsEnabled = Convert.ToBoolean(el); });
-            o.Property("focusable", () => { return (object)e.Focusable; }, (el) => { e.Focusable = Convert.ToBoolean(el); });
+            o.Property("enabled", () => { return e.IsEnabled; }, (el) => { e.IsEnabled = Convert.ToBoolean(el); });
+            o.Property("focusable", () => { return e.Focusable; }, (el) => { e.Focusable = Convert.ToBoolean(el); });
             // The result of Focus is dropped, so the script always gets null.
             o.Method("Focus", () => { e.Focus(); return null; });
         }

@@ -20,17 +20,17 @@ namespace valratia.plugin.net.bridge.UI
 
             // Writing "opened" opens or closes the menu immediately.
             mnu.Property("opened",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     return m.IsOpen;
-                }),
-                (V8ObjectImp.setter)((o) =>
+                },
+                (o) =>
                 {
                     m.IsOpen = Convert.ToBoolean(o);
-                }));
+                });
             
             mnu.Property("placement",
-                (V8ObjectImp.getter) (() =>
+                () =>
                 {
                     switch (m.Placement)
                     {
@@ -64,8 +64,8 @@ namespace valratia.plugin.net.bridge.UI
                     // Any unlisted PlacementMode reads back as "unknown"; an unknown name on write
                     // leaves Placement unchanged.
                     return "unknown"; 
-                }),
-                (V8ObjectImp.setter) ((p) =>
+                },
+                (p) =>
                 {
                     switch (p.ToString())
                     {
@@ -108,17 +108,17 @@ namespace valratia.plugin.net.bridge.UI
                         default:
                             break;
                     }
-                }));
+                });
 
             mnu.Property("target",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     V8ObjectImp o = V8ObjectAttached.Get(m.PlacementTarget);
                     if (o == null)
                         o = new V8ObjectImp(v8, m.PlacementTarget);
                     return o;
-                }),
-                (V8ObjectImp.setter)((t) =>
+                },
+                (t) =>
                 {
                     // A script wrapper supplies its held element; a raw UIElement is accepted
                     // through the fallback cast.
@@ -132,7 +132,7 @@ namespace valratia.plugin.net.bridge.UI
                     {
                         m.PlacementTarget = (UIElement)t;
                     }
-                }));
+                });
 
             return mnu;
         }

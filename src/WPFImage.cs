@@ -17,25 +17,25 @@ namespace valratia.plugin.net.bridge.UI
             new WPFFrameworkElement<Image>(i, img, v8);
 
             i.Property("uri",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     // With no source set, Source is null and this throws; the bridge logs the
                     // error and returns null.
                     return img.Source.ToString();
-                }),
-                (V8ObjectImp.setter)((u) =>
+                },
+                (u) =>
                 {
                     // The string must be an absolute URI; relative strings make the Uri
                     // constructor throw.
                     img.Source = new BitmapImage(new Uri(u.ToString()));
-                }));
+                });
 
             Property.Stretch.Attach(i,
                     new Property.Accessor<System.Windows.Media.Stretch>(img, "Stretch"),
                     "stretch", v8);
 
             i.Property("stretchDirection",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     switch (img.StretchDirection)
                     {
@@ -48,8 +48,8 @@ namespace valratia.plugin.net.bridge.UI
                     }
 
                     return "unknown";
-                }),
-                (V8ObjectImp.setter)((d) =>
+                },
+                (d) =>
                 {
                     // The script names "up" and "down" map to UpOnly and DownOnly; other strings
                     // are ignored.
@@ -65,10 +65,10 @@ namespace valratia.plugin.net.bridge.UI
                             img.StretchDirection = StretchDirection.DownOnly;
                             break;
                     }
-                }));
+                });
 
             i.Property("source",
-                (V8ObjectImp.getter) (() => 
+                () => 
                 {
                     // An existing wrapper is reused so the script sees the same object; otherwise
                     // a new wrapper is built.
@@ -76,8 +76,8 @@ namespace valratia.plugin.net.bridge.UI
                     if (o == null)
                         o = new V8ObjectImp(v8, img.Source);
                     return o;
-                }),
-                (V8ObjectImp.setter) ((s) =>
+                },
+                (s) =>
                 {
                     // A wrapper is unwrapped; if the cast fails the value is treated as a raw
                     // ImageSource. The source is cloned, so the image never shares the script's
@@ -92,7 +92,7 @@ namespace valratia.plugin.net.bridge.UI
                     {
                         img.Source = ((System.Windows.Media.ImageSource)s).Clone();
                     }
-                }));
+                });
 
             return i;
         }

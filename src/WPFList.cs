@@ -21,7 +21,7 @@ namespace valratia.plugin.net.bridge.UI
             // Marker names map one to one with TextMarkerStyle values; an unrecognised name is
             // ignored on write.
             obj.Property("marker",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     switch (l.MarkerStyle)
                     {
@@ -50,8 +50,8 @@ namespace valratia.plugin.net.bridge.UI
                     // Any style not named above, such as a value added later, reads back as
                     // "unknown".
                     return "unknown";
-                }),
-                (V8ObjectImp.setter)((m) =>
+                },
+                (m) =>
                 {
                     switch (m.ToString())
                     {
@@ -86,7 +86,7 @@ namespace valratia.plugin.net.bridge.UI
                             l.MarkerStyle = TextMarkerStyle.Decimal;
                             break;
                     }
-                }));
+                });
 
             Property.Collection<ListItem>.Attach(obj, l.ListItems, "items", v8);
 

@@ -14,30 +14,30 @@ namespace valratia.plugin.net.bridge.UI
             V8ObjectImp obj = new V8ObjectImp(v8, point);
 
             obj.Property("x",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     return ((Point) obj.GetHolder()).X;
-                }),
-                (V8ObjectImp.setter)((v) =>
+                },
+                (v) =>
                 {
                     // The boxed copy is unboxed, changed, and stored back; otherwise the edit
                     // would be lost.
                     Point p = (Point) obj.GetHolder();
                     p.X = Convert.ToDouble(v);
                     obj.SetHolder(p);
-                }));
+                });
 
             obj.Property("y",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     return ((Point) obj.GetHolder()).Y;
-                }),
-                (V8ObjectImp.setter)((v) =>
+                },
+                (v) =>
                 {
                     Point p = (Point) obj.GetHolder();
                     p.Y = Convert.ToDouble(v);
                     obj.SetHolder(p);
-                }));
+                });
 
             return obj;
         }

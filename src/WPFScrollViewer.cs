@@ -22,14 +22,14 @@ namespace valratia.plugin.net.bridge.UI
             new WPFContentControl<ScrollViewer>(obj, scroll, v8);
 
             obj.Property("canScroll",
-                (V8ObjectImp.getter)(() =>
+                () =>
                 {
                     return scroll.CanContentScroll;
-                }),
-                (V8ObjectImp.setter)((c) =>
+                },
+                (c) =>
                 {
                     scroll.CanContentScroll = Convert.ToBoolean(c);
-                }));
+                });
 
             // The script names "hscroll" and "vscroll" map to the horizontal and vertical
             // ScrollBarVisibility properties.

@@ -118,7 +118,7 @@ namespace valratia.plugin.net.bridge.UI
                     }
                 }
             });
-            obj.Property("allowsTransparency", () => { return (object)win.AllowsTransparency; }, (a) => { win.AllowsTransparency = Convert.ToBoolean(a); });
+            obj.Property("allowsTransparency", () => { return win.AllowsTransparency; }, (a) => { win.AllowsTransparency = Convert.ToBoolean(a); });
 
             win.Closing += (sender, e) =>
             {
@@ -164,9 +164,9 @@ namespace valratia.plugin.net.bridge.UI
                 }
             });
 
-            obj.Property("showInTaskbar", () => { return (object)win.ShowInTaskbar; }, (s) => { win.ShowInTaskbar = Convert.ToBoolean(s); });
-            obj.Property("left", () => { return (object)win.Left; }, (s) => { win.Left = Convert.ToDouble(s); });
-            obj.Property("top", () => { return (object)win.Top; }, (s) => { win.Top = Convert.ToDouble(s); });
+            obj.Property("showInTaskbar", () => { return win.ShowInTaskbar; }, (s) => { win.ShowInTaskbar = Convert.ToBoolean(s); });
+            obj.Property("left", () => { return win.Left; }, (s) => { win.Left = Convert.ToDouble(s); });
+            obj.Property("top", () => { return win.Top; }, (s) => { win.Top = Convert.ToDouble(s); });
 
             obj.Property("location", () =>
             {
@@ -197,9 +197,9 @@ namespace valratia.plugin.net.bridge.UI
             });
 
             // Passing a null setter makes this property read-only.
-            obj.Property("active", () => { return (object)win.IsActive; }, null);
+            obj.Property("active", () => { return win.IsActive; }, null);
 
-            obj.Method("Activate", () => { return (object)win.Activate(); });
+            obj.Method("Activate", () => { return win.Activate(); });
 
             UI.Property.TaskbarItemInfo.Attach(obj, win, "taskbar", v8);
 

@@ -401,7 +401,7 @@ namespace valratia.plugin.net.bridge.UI.Property
 
                         foreach (T ch in e)
                         {
-                            object child = (object)ch;
+                            object child = ch;
 
                             if (x == i)
                             {
@@ -540,7 +540,7 @@ namespace valratia.plugin.net.bridge.UI.Property
 
                             if (prop == null)
                             {
-                                return new V8ObjectImp(v8, (object)e[i]);
+                                return new V8ObjectImp(v8, e[i]);
                             }
                             else
                             {
@@ -551,7 +551,7 @@ namespace valratia.plugin.net.bridge.UI.Property
                         {
                         }
 
-                        return new V8ObjectImp(v8, (object)e[i]);
+                        return new V8ObjectImp(v8, e[i]);
                     }
                 }
 
