@@ -74,8 +74,8 @@ namespace valratia.plugin.net.bridge.UI
 
         private InitUI(V8 v8)
         {
-            V8Object o = v8.CreateObject();
-            WPF wpf = new WPF(v8);
+            v8.CreateObject();
+            new WPF(v8);
 
             m_v8 = v8;
         }

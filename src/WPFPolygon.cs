@@ -16,8 +16,7 @@ namespace valratia.plugin.net.bridge.UI
 
 			// A fresh point collection is assigned before "points" is attached, so the script
 			// always edits the collection the polygon draws.
-			PointCollection	c=new PointCollection();
-			p.Points=c;
+			p.Points=new PointCollection();
 			Property.FillRule.Attach(o, new Property.Accessor<FillRule>(p, "FillRule"), "fillRule");
 			valratia.plugin.net.bridge.UI.Property.Collection<Point>.Attach(o, p.Points, "points", v8);
 			return o;

@@ -18,8 +18,7 @@ namespace valratia.plugin.net.bridge.UI
 
             // A new collection is assigned before "points" is attached, so the script edits the
             // same instance the polyline renders.
-            PointCollection pc = new PointCollection();
-            pl.Points = pc;
+            pl.Points = new PointCollection();
 
             Property.FillRule.Attach(obj,
                         new Property.Accessor<FillRule>(pl, "FillRule"),

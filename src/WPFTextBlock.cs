@@ -78,25 +78,13 @@ namespace valratia.plugin.net.bridge.UI
             wrap(o, block, "textWrapping");
 
             valratia.plugin.net.bridge.UI.Property.TextAlignment.Attach(o, new valratia.plugin.net.bridge.UI.Property.Accessor<System.Windows.TextAlignment>(block, "TextAlignment"), "textAlignment", v8);
-            // start-
-            V8ObjectImp o0 = o;
-            // Aliases for the shared font and brush block, which relies on these two names.
-            TextBlock e0 = block;
-            // fontSize
-            o0.Property("fontSize", () => e0.FontSize, (s) => e0.FontSize = Convert.ToDouble(s));
-            // fontFamily
-            o0.Property("fontFamily", () => e0.FontFamily, (s) => e0.FontFamily = new FontFamily(s.ToString()));
-            // fontStretch
-            Property.FontStretch.Attach(o0, new Accessor<System.Windows.FontStretch>(e0, "FontStretch"), "fontStretch", v8);
-            // fontStyle
-            Property.FontStyle.Attach(o0, new Accessor<System.Windows.FontStyle>(e0, "FontStyle"), "fontStyle", v8);
-            // fontWeight
-            Property.FontWeight.Attach(o0, new Accessor<System.Windows.FontWeight>(e0, "FontWeight"), "fontWeight", v8);
-            // background
-            o0.Property("background", () => WPFBrush.MakeBrush(e0.Background, v8), (b) => e0.Background = WPFBrush.MakeBrush(b));
-            // foreground
-            o0.Property("foreground", () => WPFBrush.MakeBrush(e0.Foreground, v8), (b) => e0.Foreground = WPFBrush.MakeBrush(b));
-            // -end
+            o.Property("fontSize", () => block.FontSize, (s) => block.FontSize = Convert.ToDouble(s));
+            o.Property("fontFamily", () => block.FontFamily, (s) => block.FontFamily = new FontFamily(s.ToString()));
+            Property.FontStretch.Attach(o, new Accessor<System.Windows.FontStretch>(block, "FontStretch"), "fontStretch", v8);
+            Property.FontStyle.Attach(o, new Accessor<System.Windows.FontStyle>(block, "FontStyle"), "fontStyle", v8);
+            Property.FontWeight.Attach(o, new Accessor<System.Windows.FontWeight>(block, "FontWeight"), "fontWeight", v8);
+            o.Property("background", () => WPFBrush.MakeBrush(block.Background, v8), (b) => block.Background = WPFBrush.MakeBrush(b));
+            o.Property("foreground", () => WPFBrush.MakeBrush(block.Foreground, v8), (b) => block.Foreground = WPFBrush.MakeBrush(b));
 
             Property.Thickness.Attach(o, new Accessor<System.Windows.Thickness>(block, "Padding"), "padding", v8);
 
