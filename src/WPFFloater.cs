@@ -10,18 +10,18 @@ namespace valratia.plugin.net.bridge.UI
     {
         public static V8ObjectImp Create(V8 v8)
         {
-            System.Windows.Documents.Floater previewableElement = new System.Windows.Documents.Floater();
-            V8ObjectImp obj = new V8ObjectImp(v8, previewableElement);
+            System.Windows.Documents.Floater floater = new System.Windows.Documents.Floater();
+            V8ObjectImp obj = new V8ObjectImp(v8, floater);
 
-            new WPFTextElement<System.Windows.Documents.Floater>(obj, previewableElement, v8);
-            new WPFContentElement<System.Windows.Documents.Floater>(obj, previewableElement, v8);
-            new WPFAnchoredBlock<System.Windows.Documents.Floater>(obj, previewableElement, v8);
-            new WPFFrameworkContentElement<System.Windows.Documents.Floater>(obj, previewableElement, v8);
-            new WPFInline<System.Windows.Documents.Floater>(obj, previewableElement, v8);
+            new WPFTextElement<System.Windows.Documents.Floater>(obj, floater, v8);
+            new WPFContentElement<System.Windows.Documents.Floater>(obj, floater, v8);
+            new WPFAnchoredBlock<System.Windows.Documents.Floater>(obj, floater, v8);
+            new WPFFrameworkContentElement<System.Windows.Documents.Floater>(obj, floater, v8);
+            new WPFInline<System.Windows.Documents.Floater>(obj, floater, v8);
 
             // Exposed to scripts as "horizontalAlignment", read and written through the Floater's
             // HorizontalAlignment property by name.
-            valratia.plugin.net.bridge.UI.Property.HorizontalAlignment.Attach(obj, new Property.Accessor<System.Windows.HorizontalAlignment>(previewableElement, "HorizontalAlignment"), "horizontalAlignment");
+            valratia.plugin.net.bridge.UI.Property.HorizontalAlignment.Attach(obj, new Property.Accessor<System.Windows.HorizontalAlignment>(floater, "HorizontalAlignment"), "horizontalAlignment");
 
             return obj;
         }

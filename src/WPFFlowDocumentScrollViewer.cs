@@ -14,29 +14,29 @@ namespace valratia.plugin.net.bridge.UI
 
         public static V8ObjectImp Create(V8 v8)
         {
-            FlowDocumentScrollViewer doc = new FlowDocumentScrollViewer();
-            V8ObjectImp obj = new V8ObjectImp(v8, doc);
+            FlowDocumentScrollViewer viewer = new FlowDocumentScrollViewer();
+            V8ObjectImp obj = new V8ObjectImp(v8, viewer);
 
-            new WPFFrameworkElement<FlowDocumentScrollViewer>(obj, doc, v8);
-            new WPFControl<FlowDocumentScrollViewer>(obj, doc, v8);
+            new WPFFrameworkElement<FlowDocumentScrollViewer>(obj, viewer, v8);
+            new WPFControl<FlowDocumentScrollViewer>(obj, viewer, v8);
 
-            valratia.plugin.net.bridge.UI.Property.ScrollBarVisibility.Attach(obj, new Property.Accessor<System.Windows.Controls.ScrollBarVisibility>(doc, "HorizontalScrollBarVisibility"), "hscroll");
-            valratia.plugin.net.bridge.UI.Property.ScrollBarVisibility.Attach(obj, new Property.Accessor<System.Windows.Controls.ScrollBarVisibility>(doc, "VerticalScrollBarVisibility"), "vscroll");
+            valratia.plugin.net.bridge.UI.Property.ScrollBarVisibility.Attach(obj, new Property.Accessor<System.Windows.Controls.ScrollBarVisibility>(viewer, "HorizontalScrollBarVisibility"), "hscroll");
+            valratia.plugin.net.bridge.UI.Property.ScrollBarVisibility.Attach(obj, new Property.Accessor<System.Windows.Controls.ScrollBarVisibility>(viewer, "VerticalScrollBarVisibility"), "vscroll");
 
 
             obj.Property("document",
                     () => {
                         // Reuses the script object already attached to the document so scripts
                         // keep the same identity; only otherwise is a new wrapper made.
-                        V8ObjectImp docv8 = V8ObjectAttached.Get(doc.Document);
+                        V8ObjectImp docv8 = V8ObjectAttached.Get(viewer.Document);
 
                         if (docv8 == null)
                         {
-                            docv8 = new V8ObjectImp(v8, doc.Document);
+                            docv8 = new V8ObjectImp(v8, viewer.Document);
                         }
                         return docv8;
                     },
-                    d => { try { V8ObjectImp docv8 = (V8ObjectImp)d; if (docv8 != null) { doc.Document = (System.Windows.Documents.FlowDocument)docv8.GetHolder(); } } catch (System.Exception) { doc.Document = (System.Windows.Documents.FlowDocument)d; } });
+                    d => { try { V8ObjectImp docv8 = (V8ObjectImp)d; if (docv8 != null) { viewer.Document = (System.Windows.Documents.FlowDocument)docv8.GetHolder(); } } catch (System.Exception) { viewer.Document = (System.Windows.Documents.FlowDocument)d; } });
 
             return obj;
         }

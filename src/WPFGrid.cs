@@ -105,8 +105,8 @@ namespace valratia.plugin.net.bridge.UI {
 					// Unit is dropped as for column width, so "Auto" reads back as 1.
 					return row.Height.Value;
 				},
-				(object w) => {
-					row.Height = (GridLength)conv.ConvertFrom(w);
+				(object h) => {
+					row.Height = (GridLength)conv.ConvertFrom(h);
 				});
 			o.Property ("sharedSizeGroup",
 				() => {

@@ -72,14 +72,14 @@ namespace valratia.plugin.net.bridge.UI
 	{
 		public static V8ObjectImp Create (V8 v8)
 		{
-			TableRow	table=new TableRow();
-			V8ObjectImp	o=new V8ObjectImp(v8, table);
+			TableRow	row=new TableRow();
+			V8ObjectImp	o=new V8ObjectImp(v8, row);
 
-			new WPFContentElement<TableRow>(o, table, v8);
-			new WPFTextElement<TableRow>(o, table, v8);
-			new WPFFrameworkContentElement<TableRow>(o, table, v8);
+			new WPFContentElement<TableRow>(o, row, v8);
+			new WPFTextElement<TableRow>(o, row, v8);
+			new WPFFrameworkContentElement<TableRow>(o, row, v8);
 
-			valratia.plugin.net.bridge.UI.Property.List<TableCell>.Attach(o, table.Cells, "cells", v8);
+			valratia.plugin.net.bridge.UI.Property.List<TableCell>.Attach(o, row.Cells, "cells", v8);
 			
 			return o;
 		}

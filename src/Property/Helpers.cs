@@ -76,9 +76,9 @@ namespace valratia.plugin.net.bridge.UI.Property
 
                     return "unknown";
                 },
-                delegate(object hlgn)
+                delegate(object vlgn)
                 {
-                    switch (hlgn.ToString())
+                    switch (vlgn.ToString())
                     {
                         case ("center"):
                             ac.Set(System.Windows.VerticalAlignment.Center);
